@@ -1,0 +1,20 @@
+using System;
+using System.IO;
+using System.Linq;
+
+namespace WebMoneyPayManClient
+{
+    public class Utils
+    {
+        public static string GetAssemblyDirectory()
+        {
+            UriBuilder uri = new UriBuilder(System.Reflection.Assembly.GetExecutingAssembly().CodeBase);
+            string path = Uri.UnescapeDataString(uri.Path);
+            if(path.Contains("/"))
+            {
+                path = path.Replace("/", "\\");
+            }
+            return Path.GetDirectoryName(path);
+        }
+    }
+}

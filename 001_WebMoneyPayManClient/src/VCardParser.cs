@@ -1,0 +1,55 @@
+using System;
+
+namespace WebMoneyPayManClient
+{
+    public class VCardParser
+    {
+
+        public static long ParseCard(String vcard)
+        {
+            try
+            {
+                long n;
+                bool isNumeric = long.TryParse(vcard, out n);
+                if (isNumeric)
+                {
+                    return n;
+                }
+
+
+                if (vcard.StartsWith("http"))
+                {
+                    String[] ss = vcard.Split('/');
+                    return Convert.ToInt64(ss[ss.Length - 1]);
+                }
+
+
+                vcard = vcard.Replace("\t", "");
+
+                String[] split = vcard.Split(new string[] { "\r\n" }, System.StringSplitOptions.None);
+                foreach (string s in split)
+                {
+                    if (s.StartsWith("X-WEBMONEY-ID"))
+                    {
+                        return Convert.ToInt64(s.Replace("X-WEBMONEY-ID", "").Replace(":", ""));
+                    }
+                    if (s.StartsWith("wmk://"))
+                    {
+                        return Convert.ToInt64(s.Replace("wmk://", "").Replace(":", ""));
+                    }
+                }
+
+                return 0;
+            }
+            catch (Exception)
+            {
+
+                return 0;
+            }
+
+
+        }
+
+
+    }
+}
