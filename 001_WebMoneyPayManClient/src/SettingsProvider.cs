@@ -37,9 +37,9 @@ namespace WebMoneyPayManClient
                     return _cache = JsonConvert.DeserializeObject<WebMoneyClientSettings>(File.ReadAllText(FullFileName));
                 }
             }
-            catch (Exception )
+            catch (Exception e)
             {
-                
+                _log.Error("Exception in Get called with FullFileName " + FullFileName + " " + e.Message);
             }
 
             return sett;
