@@ -19,15 +19,15 @@ namespace WebMoneyPayManClient
 
                 if (vcard.StartsWith("http"))
                 {
-                    String[] ss = vcard.Split('/');
-                    return Convert.ToInt64(ss[ss.Length - 1]);
+                    String[] parts = vcard.Split('/');
+                    return Convert.ToInt64(parts[parts.Length - 1]);
                 }
 
 
                 vcard = vcard.Replace("\t", "");
 
-                String[] split = vcard.Split(new string[] { "\r\n" }, System.StringSplitOptions.None);
-                foreach (string s in split)
+                String[] lines = vcard.Split(new string[] { "\r\n" }, System.StringSplitOptions.None);
+                foreach (string s in lines)
                 {
                     if (s.StartsWith("X-WEBMONEY-ID"))
                     {

@@ -30,13 +30,13 @@ namespace WebMoneyPayManClient
         }
         public string ToLogString()
         {
-            string s_Pos_Settings = "";
+            string posSettings = "";
             foreach (WebMoneyClientPosSettings ws in Settings)
             {
-                s_Pos_Settings += ws.ToLogString() + " ";
+                posSettings += ws.ToLogString() + " ";
             }
             
-            return $"Mode:{Mode} ServerAddress:{ServerAddress} ServiceAddress:{ServiceAddress} Settings:{s_Pos_Settings}";
+            return $"Mode:{Mode} ServerAddress:{ServerAddress} ServiceAddress:{ServiceAddress} Settings:{posSettings}";
         }
     }
 
