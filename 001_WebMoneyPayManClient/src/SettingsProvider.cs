@@ -12,7 +12,7 @@ namespace WebMoneyPayManClient
 
         private static WebMoneyClientSettings _cache = null;
 
-        private static NLog.Logger _log = LogManager.GetCurrentClassLogger();
+        private static Logger _log = LogManager.GetCurrentClassLogger();
 
         private const string PaymentTypesFileName = "WebMoneyPaymentTypes.txt";
 

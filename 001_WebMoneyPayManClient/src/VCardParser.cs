@@ -10,8 +10,7 @@ namespace WebMoneyPayManClient
             try
             {
                 long n;
-                bool isNumeric = long.TryParse(vcard, out n);
-                if (isNumeric)
+                if (long.TryParse(vcard, out n))
                 {
                     return n;
                 }
@@ -26,7 +25,7 @@ namespace WebMoneyPayManClient
 
                 vcard = vcard.Replace("\t", "");
 
-                String[] lines = vcard.Split(new string[] { "\r\n" }, System.StringSplitOptions.None);
+                String[] lines = vcard.Split(new string[] { "\r\n" }, StringSplitOptions.None);
                 foreach (string s in lines)
                 {
                     if (s.StartsWith("X-WEBMONEY-ID"))
